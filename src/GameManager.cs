@@ -585,8 +585,8 @@ public class GameManager : MonoBehaviour {
 			roomObjects [1].GetComponent<Image> ().sprite = sp_Room01_01;
 		}
 
-		//レンガ置いた
-		if (getBoolCheck("setMatch01")) {
+		//インクをかけた
+		if (getBoolCheck("setInkBottle00")) {
 			roomObjects [1].GetComponent<Image> ().sprite = sp_Room01_02;
 		}
 		//フラスコ置いた
@@ -1372,11 +1372,10 @@ public class GameManager : MonoBehaviour {
 				//Y軸を求める
 				tarPosY = (Screen.height / 2);
 
-				// Unlike the other three panel methods, this upper branch scales by the height
-				// ratio while the lower branch uses the width ratio.
+				// As in the other three panel methods, both branches scale by the width ratio.
 				if (tarObj.transform.localPosition.y >= 0) {
-					tarPosY = tarPosY - (tarObj.transform.localPosition.y * tmpSizeConfH);
-					tarPosY = tarPosY - ((tarObj.GetComponent<RectTransform>().sizeDelta.y * tmpSizeConfH)/2);
+					tarPosY = tarPosY - (tarObj.transform.localPosition.y * tmpSizeConfW);
+					tarPosY = tarPosY - ((tarObj.GetComponent<RectTransform>().sizeDelta.y * tmpSizeConfW)/2);
 				} else {
 					tarPosY = (tarObj.transform.localPosition.y * tmpSizeConfW) - tarPosY;
 					tarPosY = -tarPosY;

@@ -146,6 +146,7 @@ public class ItemManager:MonoBehaviour
 
 	//アイテムパネルの表示
 	public void visibleItemPanel(string targetStr){
+		ItemImagePanel.GetComponent<Image>().sprite = getSprite(targetStr);
 		ItemPanel.SetActive(true);
 		itemBackPanel.SetActive(true);
 		//広告
@@ -398,6 +399,9 @@ public class ItemManager:MonoBehaviour
 						break;
 					case "Item_SwordCard_00":
 						Text.GetComponent<Text>().text = "Card of the sword.";
+						break;
+					case "Item_WatchHands_00":
+						Text.GetComponent<Text>().text = "The hands of the watch.";
 						break;
 					}
 					break;

@@ -105,7 +105,7 @@ public class Moviepop : MonoBehaviour {
         {
             GameObject go = GameObject.Find("AdfurikunMovieRewardUtility");
             AdfurikunMovieRewardUtility afk = go.GetComponent<AdfurikunMovieRewardUtility>();
-            // The BGM stays paused during the ad; the COMPLETE and ETC cases resume it.
+            // The BGM stays paused during the ad; the INCOMPLETE, COMPLETE and ETC cases resume it.
             SoundManager.Instance.bgmSource.Pause();
             afk.playMovieReward();
         }
@@ -143,9 +143,11 @@ public class Moviepop : MonoBehaviour {
                 AdMobManager.Instance.showInterstitial();
                 hintCanvas.SetActive(true);
                 HintText.GetComponent<Text>().text = hintManager.getTextHintOrAns();
+                SoundManager.Instance.bgmSource.UnPause();
                 break;
             //動画広告成功したあとに
             case AdfurikunMovieRewardUtility.ADF_MovieStatus.COMPLETE:
+                sceneState = SCENE_STATE.QUIT_WAIT;
                 AdMobManager.Instance.showInterstitial();
                 hintCanvas.SetActive(true);
                 HintText.GetComponent<Text>().text = hintManager.getTextHintOrAns();
