@@ -76,7 +76,8 @@ public static class Program
             image == null ? "" : "sprite " + (image.sprite == null ? "none" : image.sprite.name),
             image == null ? "" : "opacity " + image.color.a.ToString("0.##", CultureInfo.InvariantCulture),
             o.GetComponent<Text>() is Text text ? "text \"" + text.text + "\"" : "",
-            o.GetComponent<Slider>() is Slider slider ? "value " + slider.value.ToString("0.##", CultureInfo.InvariantCulture) : "" };
+            o.GetComponent<Slider>() is Slider slider ? "value " + slider.value.ToString("0.##", CultureInfo.InvariantCulture) : "",
+            "turned to " + o.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + " degrees" };
     }
 
     static object Command(string[] words)

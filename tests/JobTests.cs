@@ -15,8 +15,8 @@ public class JobTests
     [Fact]
     public void LoadingScreenShowsProgressThenOpensTheGameScene()
     {
+        Start(run: false);
         Engine.Reset();
-        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
         GameScene.Open();
         var slider = Obj("slider").GetComponent<Slider>();
         var progress = new List<float>();
@@ -465,6 +465,7 @@ public class JobTests
         Run();
         Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(icon));
         Assert.Equal(icon, SocialConnector.SocialConnector.lastImagePath);
+        Directory.Delete(Application.temporaryCachePath, true);
     }
 
     [Fact]

@@ -18,7 +18,11 @@ static class Play
     {
         if (keepSave) PlayerPrefs.Save();   // as the engine saves on quitting
         Engine.Reset();
-        if (!keepSave) PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+        if (!keepSave)
+        {
+            if (PrefsFile != null) File.Delete(PrefsFile);
+            PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+        }
         PlayerPrefs.FilePath = PrefsFile;
         Application.systemLanguage = language;
         Application.platform = platform;
