@@ -74,6 +74,7 @@ public static class GameScene
         // FadeManager is kept across scene loads, so a scene loaded again finds it there.
         if (UnityEngine.Object.FindObjectOfType(typeof(FadeManager)) == null) types.Add(typeof(FadeManager));
         var scripts = types.Select(t => Obj(t.Name).AddComponent(t)).ToList();
+        // Fields that name the same scene object under other names.
         named["GameObj"] = named["GameManager"];
         named["menuCanvas"] = Obj("MenuCanvas");
         Wire(scripts);

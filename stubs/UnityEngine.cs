@@ -382,15 +382,7 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         readonly byte[] png;
-        public int width { get; }
-        public int height { get; }
-
-        public Texture2D(byte[] png)
-        {
-            this.png = png;
-            width = png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19];   // from the PNG header
-            height = png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23];
-        }
+        public Texture2D(byte[] png) { this.png = png; }
 
         public byte[] EncodeToPNG() => (byte[])png.Clone();
     }
