@@ -1476,7 +1476,7 @@ public class GameManager : MonoBehaviour {
 
 	//f00のヒントつくるときなんかMovie開いてほしいときあるからそれ用
 	public void showHintNative(){
-		isNowAdfuri3 = true;
+		isNowAdfuri3 = false;
 		setAdFuriPanel3 (panelObj3);
 	}
 
@@ -1760,16 +1760,17 @@ public class GameManager : MonoBehaviour {
 							}
 						}
 						Resources.UnloadUnusedAssets ();
-					} else if (isNowAdfuri02) {
-						isNowAdfuri02 = false;
-						if (Application.systemLanguage!=SystemLanguage.Japanese) {
-							adMovieNativeUtil.hideMovieNativeAdView ();
-							adMovieNativeUtil.loadMovieNativeAdView ();
-						} else {
-							AdfurikunUtility.instance.hideCustomSizeAd (ad2);
-						}
-						Resources.UnloadUnusedAssets ();
 					} else {
+						if (isNowAdfuri02) {
+							isNowAdfuri02 = false;
+							if (Application.systemLanguage!=SystemLanguage.Japanese) {
+								adMovieNativeUtil.hideMovieNativeAdView ();
+								adMovieNativeUtil.loadMovieNativeAdView ();
+							} else {
+								AdfurikunUtility.instance.hideCustomSizeAd (ad2);
+							}
+							Resources.UnloadUnusedAssets ();
+						}
 						// Going back to the room view from any of these room-2 or room-3 close-ups
 						// shows that room's ad again.
 						if (tarObj.name == "R02_Cage00_00" || tarObj.name == "R02_Drawers00_00" || tarObj.name == "R02_Globe00_00" || tarObj.name == "R02_LabDoor00_00" || tarObj.name == "R02_Cage00_01" || tarObj.name == "R02_Globe00_01" || tarObj.name == "R02_Globe00_02" || tarObj.name == "R02_Globe00_03") {
@@ -2036,9 +2037,9 @@ public class GameManager : MonoBehaviour {
 				fadeInObj02.GetComponent<CanvasGroup> ().blocksRaycasts = false;
 				fadeInObj02.GetComponent<CanvasGroup> ().alpha = 0f;
 
-				// The level-3 panel is only cleared the first time the attic is entered;
-				// "firestEight" is saved so this never happens again.
-				if(getBoolCheck("firestEight") == false){
+				// The level-3 panel is only cleared the first time the attic is entered with one
+				// opened since the start; "firestEight" is saved so this never happens again.
+				if(getBoolCheck("firestEight") == false && fadeInObj03 != null){
 					setBoolCheck("firestEight", true);
 
 					fadeInObj03.GetComponent<CanvasGroup> ().interactable = false;
@@ -2755,7 +2756,7 @@ public class GameManager : MonoBehaviour {
 			if(checkShelf00Patarn(btnNum)){
 				inVisibleBtn();
 				setBoolCheck("checkShelf00", true);
-                hintManager.setHintCt (9);
+                hintManager.setHintCt (7);
                 SoundManager.Instance.PlayCoverOpenAudio();
                 Invoke("Btn_R03_Shelf00_03", 1.2f);
 			}
@@ -2985,7 +2986,7 @@ public class GameManager : MonoBehaviour {
 			if(checkArrayNum(intLocker00Ct, intLocker00AnsCt)){
 				setBoolCheck("checkLocker00", true);
 				inVisibleBtn();
-				hintManager.setHintCt (6);
+				hintManager.setHintCt (10);
 				Invoke("nextLocker00", 0.5f);
 			}
 		}

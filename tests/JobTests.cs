@@ -100,6 +100,13 @@ public class JobTests
         Assert.True(Alpha("FloorPanel06") == 1f && !Shown("Room01") && Alpha("floor01Zoom02[0]") == 0f);
         game.zoomDown(); Run();
         Assert.True(Alpha("FloorPanel06") == 0f && Shown("Room01") && Shown("turnLBtn"));
+
+        game = Start(before: () => { PlayerPrefs.SetInt("setLever00", 1); PlayerPrefs.SetInt("checkLever00", 1); });
+        game.turnR(); Run();
+        game.Btn_R01_BookShelf00_00(); Run();
+        game.Btn_R01_BookShelf00_01(); Run();
+        game.Btn_R01_AtticRoom00_00(); Run();
+        Assert.True(Alpha("FloorPanel06") == 1f && Alpha("floor01Zoom04[0]") == 0f && Shown("zoomDBtn"));
     }
 
     [Fact]
@@ -194,6 +201,7 @@ public class JobTests
         game.Btn_R04_Locker00_01(); Run();
         Dial(game.Btn_R04_Locker00Alpha00, 1, 0, 2, 0);
         Assert.Equal(1f, Alpha("floor04Zoom02[0]"));
+        Assert.Equal(10, Find<HintManager>().getHintCt());
 
         game.Btn_R06_Box00_00(); Run();
         game.Btn_R06_Box00_02(); Run();
@@ -224,6 +232,7 @@ public class JobTests
         game.Btn_R03_Shelf00_01(); Run();
         Press(game.Btn_R03_Shelf00Num00, 3, 1, 2, 0);
         Assert.Equal(1f, Alpha("R03_Shelf00_03"));
+        Assert.Equal(7, Find<HintManager>().getHintCt());
 
         game.Btn_R03_Shelf01_01(); Run();
         Press(game.Btn_R03_BlueCrystal00, 1, 0, 1, 0, 1, 1);
@@ -425,7 +434,7 @@ public class JobTests
         menu.openVolCanvas();
         Assert.True(Shown("volumeCanvas") && !ads[1].shown);
         menu.closeVolCanvas();
-        Assert.False(Shown("volumeCanvas"));
+        Assert.True(!Shown("volumeCanvas") && ads[1].shown);
         game.menuClose();
         Assert.False(Shown("MenuCanvas") || ads[1].shown);
         Assert.True(ads[0].shown);
@@ -512,6 +521,12 @@ public class JobTests
         Assert.False(ad.shown);
         Find<ItemManager>().pushCloseBtn();
         Assert.True(ad.shown);
+
+        game.turnR(); Run();
+        game.Btn_R03_ShelfAll00_00(); Run();
+        game.zoomDown(); Run();
+        var ads = AdfurikunUtility.instance.ads;
+        Assert.True(ads.Count == 3 && ads[1].shown && !ads[2].shown);
     }
 
     [Fact]
