@@ -1,8 +1,8 @@
 // The start: does the engine's part for the game's scripts. It opens the loading scene, builds each
 // scene that loads, runs the frames, and reads commands from standard input, one a line, the way a
 // button calls a method: "Class.member [arguments]" on the scene's script of that class, or on a
-// static member of a stand-in. After each command it runs frames until nothing is pending and
-// prints what changed on screen.
+// static member of a stand-in, or, where no class has that name, on the scene object of that name.
+// After each command it runs frames until nothing is pending and prints what changed on screen.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,11 +86,16 @@ public static class Program
         if (dot < 1) throw new ArgumentException("type Class.member [arguments]");
         string className = words[0].Substring(0, dot), member = words[0].Substring(dot + 1);
         string[] args = words.Skip(1).ToArray();
-        var type = new[] { typeof(GameManager).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes())
-            .FirstOrDefault(t => t.Name == className) ?? throw new ArgumentException("no class " + className);
+        var types = new[] { typeof(GameManager).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes()).ToArray();
         const BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
-        object Target(bool isStatic) => isStatic ? null
-            : UnityEngine.Object.FindObjectOfType(type) ?? throw new InvalidOperationException("no " + className + " in the scene");
+        // Not a class: the scene object of that name, through its component that has the member.
+        var named = types.Any(t => t.Name == className) ? null : Engine.Objects.FirstOrDefault(o => o.name == className);
+        var component = named == null ? null : types.Where(t => typeof(Component).IsAssignableFrom(t) && t.GetMember(member, flags).Length > 0)
+            .Select(t => named.GetComponent(t)).FirstOrDefault(c => (object)c != null)
+            ?? throw new ArgumentException(className + " has no " + member);
+        var type = component?.GetType() ?? types.FirstOrDefault(t => t.Name == className) ?? throw new ArgumentException("no class " + className);
+        object Target(bool isStatic) => isStatic ? null : component
+            ?? UnityEngine.Object.FindObjectOfType(type) ?? throw new InvalidOperationException("no " + className + " in the scene");
 
         var method = type.GetMethods(flags).FirstOrDefault(m => m.Name == member && m.GetParameters().Length == args.Length);
         if (method != null)
