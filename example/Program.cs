@@ -88,12 +88,14 @@ public static class Program
         string[] args = words.Skip(1).ToArray();
         var types = new[] { typeof(GameManager).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes()).ToArray();
         const BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
+        var type = types.FirstOrDefault(t => t.Name == className);
         // Not a class: the scene object of that name, through its component that has the member.
-        var named = types.Any(t => t.Name == className) ? null : Engine.Objects.FirstOrDefault(o => o.name == className);
+        var named = type != null ? null
+            : Engine.Objects.FirstOrDefault(o => o.name == className) ?? throw new ArgumentException("no class " + className);
         var component = named == null ? null : types.Where(t => typeof(Component).IsAssignableFrom(t) && t.GetMember(member, flags).Length > 0)
             .Select(t => named.GetComponent(t)).FirstOrDefault(c => (object)c != null)
             ?? throw new ArgumentException(className + " has no " + member);
-        var type = component?.GetType() ?? types.FirstOrDefault(t => t.Name == className) ?? throw new ArgumentException("no class " + className);
+        type ??= component.GetType();
         object Target(bool isStatic) => isStatic ? null : component
             ?? UnityEngine.Object.FindObjectOfType(type) ?? throw new InvalidOperationException("no " + className + " in the scene");
 
