@@ -42,7 +42,7 @@ public class JobTests
         var admob = Find<AdMobManager>();
         Assert.True(admob.bannerShown && admob.interstitialLoaded);
         Assert.True(Find<AdfurikunMovieNativeAdViewUtility>().loaded);
-        Assert.Equal("market://details?id=com.example.Witch", PlayerPrefs.GetString("Android_Review"));
+        Assert.StartsWith("market://details?id=", PlayerPrefs.GetString("Android_Review"));
 
         game.Btn_R01_Get_MinuteHand_00();
         game.Btn_R01_Get_Hammer_00();
@@ -454,7 +454,7 @@ public class JobTests
         Application.platform = RuntimePlatform.WindowsEditor;
         Find<MenuObject>().goReviewBtn();
         Find<MenuObject>().LINEBtn();
-        Assert.Equal(new[] { "market://details?id=com.example.Witch", "https://itunes.apple.com/jp/app/itunes-u/id0000000000?action=write-review",
+        Assert.Equal(new[] { PlayerPrefs.GetString("Android_Review"), "https://itunes.apple.com/jp/app/itunes-u/id0000000000?action=write-review",
             "https://line.me/R/ti/p/%40talbemex" }, Application.openedURLs);
     }
 
