@@ -2201,15 +2201,15 @@ public class GameManager : MonoBehaviour {
 		// Compares position by position and does not stop early, so the answer array must be at
 		// least as long as the target array or indexing it throws.
 		int Ct = 0;
-		bool isAnc = true;
-		foreach(int intAns in checkTarArray){
+		bool isCorrect = true;
+		foreach(int intTar in checkTarArray){
 
-			if (intAns != checkAnsArray [Ct]) {
-				isAnc = false;
+			if (intTar != checkAnsArray [Ct]) {
+				isCorrect = false;
 			}
 			Ct++;
 		}
-		return isAnc;
+		return isCorrect;
 	}
 
 	//Bool情報を取得するもの。

@@ -521,8 +521,8 @@ public class ItemManager:MonoBehaviour
 	bool checkArrayNum(int[] checkTarArray,int[] checkAnsArray){
 		int i = 0;
 		bool isCorrect = true;
-		foreach(int Navi00 in checkTarArray){
-			if(Navi00 != checkAnsArray[i]){
+		foreach(int intTar in checkTarArray){
+			if(intTar != checkAnsArray[i]){
 				isCorrect = false;
 			}
 			i++;
