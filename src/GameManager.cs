@@ -2237,15 +2237,13 @@ public class GameManager : MonoBehaviour {
 		// The flag is written before the item is added to the list, so the saved state already
 		// records the pickup if anything after it fails.
 		setBoolCheck (strItemName, true);
-		ItemManager _itemManager = this.ItemManager.GetComponent<ItemManager> ();
-		_itemManager.setItemList (strItemName);
+		this.ItemManager.GetComponent<ItemManager> ().setItemList (strItemName);
 		SoundManager.Instance.PlayGetItemAudio ();
 	}
 
 	//アイテム削除メソッド
 	private void delItem(string strItemName){
-		ItemManager _itemManager = this.ItemManager.GetComponent<ItemManager> ();
-		_itemManager.delItemList (strItemName);
+		this.ItemManager.GetComponent<ItemManager> ().delItemList (strItemName);
 	}
 
 	//拡大時１のオブジェクトを代入して返す
@@ -2580,10 +2578,7 @@ public class GameManager : MonoBehaviour {
 			}
 			// The rotation reads back the current angle and is not rebuilt from the count, so the
 			// hand's start angle in the scene must match count 0.
-			float tmpEulz = tarHand.transform.eulerAngles.z;
-			Vector3 tmpEuler = new Vector3 (0f, 0f, tmpEulz - 30f);
-
-			tarHand.transform.eulerAngles = tmpEuler;
+			tarHand.transform.eulerAngles = new Vector3 (0f, 0f, tarHand.transform.eulerAngles.z - 30f);
 			if(checkArrayNum(intHandCt, intHandAnsCt)){
 				setBoolCheck("isOkClock", true);
 				SoundManager.Instance.PlayCoverOpenAudio();

@@ -48,8 +48,7 @@ public class Moviepop : MonoBehaviour {
     void Update()
     {
 
-        NetworkReachability reach = Application.internetReachability;
-        if (reach == NetworkReachability.NotReachable)
+        if (Application.internetReachability == NetworkReachability.NotReachable)
         {
         }
         else
@@ -94,9 +93,8 @@ public class Moviepop : MonoBehaviour {
 
     public void PushAdsense()
     {
-        NetworkReachability reach = Application.internetReachability;
         // Offline, no ad is played and a connection message takes the place of the hint text.
-        if (reach == NetworkReachability.NotReachable)
+        if (Application.internetReachability == NetworkReachability.NotReachable)
         {
             hintCanvas.SetActive(true);
             HintText.GetComponent<Text>().text = "ヒントもしくは答えを見る場合は、インターネットに接続されている必要があります。接続されている場合は、しばらくしてから再度お試しください。";
