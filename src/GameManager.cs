@@ -2169,7 +2169,7 @@ public class GameManager : MonoBehaviour {
 				Invoke ("R06_LightTelescope", 1.2f);
 				break;
 			case 37:
-				Invoke ("movieMovie_Door01", 1.6f);
+				Invoke ("movie_Movie_Door01", 1.6f);
 				break;
 			case 38:
 				Invoke ("nextDoor", 1.6f);
@@ -2376,7 +2376,7 @@ public class GameManager : MonoBehaviour {
 
 	}
 
-    private void movieMovie_Door01()
+    private void movie_Movie_Door01()
     {
         SoundManager.Instance.PlayKeyOpen();
         fadeInModule(Movie_Door01, 38);
