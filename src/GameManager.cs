@@ -2849,7 +2849,7 @@ public class GameManager : MonoBehaviour {
 		if(getBoolCheck("setGolemArm") == true){
 			// Stops any light loop still running before a new one starts, so two loops never drive
 			// the same images.
-			setComplate ();
+			setCompleteGolem ();
 			isGolem = true;
 			GolemCt = 0;
 			fadeInModule(floor03Zoom01[2], 23);
@@ -2908,21 +2908,21 @@ public class GameManager : MonoBehaviour {
 				Image_Golem[intGolemAarray[GolemNum]].GetComponent<CanvasGroup>().DOFade(1f, 0.6f).OnComplete(()=> { fadeOutGolem(GolemNum); });
 			}
 		}else{
-			setComplate();
+			setCompleteGolem();
 		}
 	}
 	//ゴーレムの制御
 	private void fadeOutGolem(int GolemNum){
-		// Every step checks isGolem, so clearing it through setComplate stops the loop at the next
-		// tween callback.
+		// Every step checks isGolem, so clearing it through setCompleteGolem stops the loop at the
+		// next tween callback.
 		if (isGolem) {
 			Image_Golem [intGolemAarray [GolemNum]].GetComponent<CanvasGroup> ().DOFade (0f, 0.6f).OnComplete (() => {nextGolem(GolemNum);});
 		} else {
-			setComplate();
+			setCompleteGolem();
 		}
 	}
 	//３段目４部屋ゴーレムプロパティ最終化
-	private void setComplate(){
+	private void setCompleteGolem(){
 		isGolem = false;
 		Image_Golem [0].GetComponent<CanvasGroup> ().DOComplete ();
 		Image_Golem [1].GetComponent<CanvasGroup> ().DOComplete ();
@@ -2935,7 +2935,7 @@ public class GameManager : MonoBehaviour {
 			GolemNum += 1;
 			fadeGolem (GolemNum);
 		} else {
-			setComplate ();
+			setCompleteGolem ();
 		}
 	}
 
@@ -3789,7 +3789,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void Btn_R06_Telescope00_01(){
 
-		setComplate01 ();
+		setCompleteTelescope ();
 		isTelescope = true;
 		TelescopeCt = 0;
 		fadeInModule(floor06Zoom01[3], 36);
@@ -3813,7 +3813,7 @@ public class GameManager : MonoBehaviour {
 				Image_Telescope[intTelescopeAarray[TelescopeNum]].GetComponent<CanvasGroup>().DOFade(1f, 0.6f).OnComplete(()=> { fadeOutTelescope(TelescopeNum); });
 			}
 		}else{
-			setComplate01();
+			setCompleteTelescope();
 		}
 	}
 	//望遠鏡制御
@@ -3821,11 +3821,11 @@ public class GameManager : MonoBehaviour {
 		if (isTelescope) {
 			Image_Telescope [intTelescopeAarray [TelescopeNum]].GetComponent<CanvasGroup> ().DOFade (0f, 0.6f).OnComplete (() => {nextTelescope(TelescopeNum);});
 		} else {
-			setComplate01();
+			setCompleteTelescope();
 		}
 	}
 	//望遠鏡プロパティ最終化
-	private void setComplate01(){
+	private void setCompleteTelescope(){
 		isTelescope = false;
 		Image_Telescope [0].GetComponent<CanvasGroup> ().DOComplete ();
 		Image_Telescope [1].GetComponent<CanvasGroup> ().DOComplete ();
@@ -3840,7 +3840,7 @@ public class GameManager : MonoBehaviour {
 			TelescopeNum += 1;
 			fadeTelescope (TelescopeNum);
 		} else {
-			setComplate01 ();
+			setCompleteTelescope ();
 		}
 	}
 
